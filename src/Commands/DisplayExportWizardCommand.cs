@@ -1,0 +1,29 @@
+using System.Windows;
+using ArgEditor.ViewModels;
+using ArgEditor.Windows;
+
+namespace ArgEditor.Commands
+{
+    public class DisplayExportWizardCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            var viewModel = parameter as MainViewModel;
+
+            if (viewModel == null)
+            {
+                return;
+            }
+
+            var exportViewModel = (App.LatestExportViewModel == null) ? new ExportViewModel(viewModel) : App.LatestExportViewModel;
+
+            var exportWindow = new ExportWindow
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = exportViewModel
+            };
+
+            exportWindow.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows;
+using ArgEditor.ViewModels;
+using ArgEditor.Windows;
+
+namespace ArgEditor.Commands
+{
+    public class DisplayImportWizardCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            var viewModel = parameter as MainViewModel;
+
+            if (viewModel == null)
+            {
+                return;
+            }
+
+            var importViewModel = (App.LatestImportViewModel == null) ? new ImportViewModel(viewModel) : App.LatestImportViewModel;
+
+            var importWindow = new ImportWindow
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = importViewModel
+            };
+
+            importWindow.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using ArgEditor.Interactors;
+using ArgEditor.ViewModels;
+
+namespace ArgEditor.Commands
+{
+    public class ExportToExeCommand : CommandBase
+    {
+        private readonly IFileDialog _fileDialog;
+
+        public ExportToExeCommand(IFileDialog fileDialog)
+        {
+            _fileDialog = fileDialog;
+        }
+
+        public override void Execute(object parameter)
+        {
+            var viewModel = parameter as MainViewModel;
+
+            if (viewModel == null)
+            {
+                return;
+            }
+
+            var canExportToExeStatus = ExportValidator.CanExportToExe(viewModel);
+
+            if (canExportToExeStatus != CanExportToExeStatus.CanExport)
+            {
+                var message = ExportValidator.GetMessageForStatus(canExportToExeStatus);
+
+                viewModel.ShowWarningMessageCommand.Execute(message);
+                return;
+            }
+
+            var exeFilePath = _fileDialog.SelectGpExeFile();
+
+            if (string.IsNullOrEmpty(exeFilePath))
+            {
+                return;
+            }
+
+            var writer = new GpExeFileWriter();
+
+            try
+            {
+                writer.WriteViewModelToExe(viewModel, exeFilePath);
+            }
+            catch (Exception)
+            {
+                viewModel.ShowErrorMessageCommand.Execute("An error occurred when exporting data. Please try again!");
+            }
+        }
+    }
+}

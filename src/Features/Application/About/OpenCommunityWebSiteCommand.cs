@@ -1,0 +1,13 @@
+using System.Diagnostics;
+using ArgEditor.Infrastructure;
+
+namespace ArgEditor.Features.Application.About
+{
+    public class OpenCommunityWebSiteCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            Process.Start(@"https://sites.google.com/view/f1gpwc/");
+        }
+    }
+}

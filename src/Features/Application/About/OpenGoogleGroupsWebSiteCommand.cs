@@ -1,0 +1,13 @@
+using System.Diagnostics;
+using ArgEditor.Infrastructure;
+
+namespace ArgEditor.Features.Application.About
+{
+    public class OpenGoogleGroupsWebSiteCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            Process.Start(@"https://groups.google.com/forum/#!forum/f1gpwc");
+        }
+    }
+}

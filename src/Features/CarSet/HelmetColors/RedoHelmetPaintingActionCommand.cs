@@ -1,0 +1,52 @@
+/*
+ * Reapplies the most recently undone colour change on the selected helmet. It passes the redo
+ * stack as source and the undo stack as destination to UndoRedoService.ProcessColorChangeStacks,
+ * the reverse of the undo command. CanExecute uses the same empty-stack check.
+ */
+using ArgEditor.Features.Main;
+using ArgEditor.Features.UndoRedo;
+using ArgEditor.Infrastructure;
+
+namespace ArgEditor.Features.CarSet.HelmetColors
+{
+    public class RedoHelmetPaintingActionCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            var viewModel = parameter as MainViewModel;
+            if (viewModel == null) return;
+
+            var index = GetIndex(viewModel);
+
+            if (App.HelmetColorRedoStacks[index].Count == 0) return;
+
+            UndoRedoService.ProcessColorChangeStacks(viewModel.SelectedHelmet, App.HelmetColorRedoStacks[index], App.HelmetColorUndoStacks[index]);
+        }
+
+        public override bool CanExecute(object parameter)
+        {
+            var viewModel = parameter as MainViewModel;
+            if (viewModel == null) return false;
+
+            var index = GetIndex(viewModel);
+
+            if (App.HelmetColorRedoStacks[index].Count == 0) return false;
+
+            return true;
+        }
+
+        private int GetIndex(MainViewModel viewModel)
+        {
+            var index = -1;
+
+            // Checks exactly 36 drivers, so Drivers must hold at least 36. If none match, the
+            // result stays -1. If several match, the last one wins.
+            for (var i = 0; i < 36; i++)
+            {
+                if (viewModel.Drivers[i].Helmet == viewModel.SelectedHelmet) index = i;
+            }
+
+            return index;
+        }
+    }
+}

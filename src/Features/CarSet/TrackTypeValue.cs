@@ -1,0 +1,9 @@
+namespace ArgEditor.Features.CarSet
+{
+    public enum TrackTypeValue
+    {
+        Medium = 0,
+        Slow = 1,
+        Fast = 2
+    }
+}

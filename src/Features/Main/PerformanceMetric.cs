@@ -1,0 +1,4 @@
+namespace ArgEditor.Features.Main
+{
+    public enum PerformanceMetric { Race = 0, Qualifying = 1 }
+}

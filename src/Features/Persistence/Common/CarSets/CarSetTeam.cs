@@ -1,0 +1,12 @@
+namespace ArgEditor.Features.Persistence.Common.CarSets
+{
+    public class CarSetTeam
+    {
+        public string Name { get; set; }
+        public string Engine { get; set; }
+        public int Horsepower { get; set; }
+
+        public CarSetCarColors CarColors { get; set; }
+        public CarSetPitCrewColors PitCrewColors { get; set; }
+    }
+}

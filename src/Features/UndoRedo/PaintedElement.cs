@@ -1,0 +1,4 @@
+namespace ArgEditor.Features.UndoRedo
+{
+    public enum PaintedElement { Car, PitCrew, Helmet }
+}

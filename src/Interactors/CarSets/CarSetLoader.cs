@@ -1,0 +1,47 @@
+using System.IO;
+using ArgEditor.Mappers;
+using ArgEditor.ViewModels;
+using Newtonsoft.Json;
+
+namespace ArgEditor.Interactors.CarSets
+{
+    public class CarSetLoader
+    {
+        public void Load(MainViewModel viewModel, string path)
+        {
+            var json = File.ReadAllText(path);
+            var carSetFile = JsonConvert.DeserializeObject<CarSetFile>(json);
+
+            for (var i = 0; i < 36; i++)
+            {
+                var carSetDriver = carSetFile.Drivers[i];
+                var driverViewModel = viewModel.Drivers[i];
+
+                Mapper.MapCarSetDriverToDriverViewModel(carSetDriver, driverViewModel);
+                Mapper.MapCarSetHelmetToHelmetViewModel(carSetDriver.HelmetColors, driverViewModel.Helmet);
+            }
+
+            for (var i = 0; i < 18; i++)
+            {
+                var carSetTeam = carSetFile.Teams[i];
+                var teamViewModel = viewModel.Teams[i];
+
+                Mapper.MapCarSetTeamToTeamViewModel(carSetTeam, teamViewModel);
+                Mapper.MapCarSetCarColorsToCarEditingViewModel(carSetTeam.CarColors, teamViewModel.Car);
+                Mapper.MapCarSetPitCrewColorsToPitCrewViewModel(carSetTeam.PitCrewColors, teamViewModel.PitCrew);
+
+                teamViewModel.Drivers.Add(viewModel.Drivers[i*2]);
+                teamViewModel.Drivers.Add(viewModel.Drivers[i*2 + 1]);
+            }
+
+            if (carSetFile.FileVersion > 1)
+            {
+                Mapper.MapCarSetPointsSystemToViewModel(carSetFile.PointsSystem, viewModel.PointsSystem);
+            }
+            else
+            {
+                viewModel.PointsSystem.SetFrom1991To2002();
+            }
+        }
+    }
+}
