@@ -1,6 +1,7 @@
 using System.Windows;
-using ArgEditor.Interactors;
+using VersionChecker = ArgEditor.Features.Application.About.VersionChecker;
 using ArgEditor.ViewModels;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

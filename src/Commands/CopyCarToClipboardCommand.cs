@@ -1,5 +1,7 @@
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.CarColors;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,5 +1,6 @@
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet.HelmetColors;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,6 +1,8 @@
 using System.Windows;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.ImportExport.ExportTo;
+using ArgEditor.Features.Main;
 using ArgEditor.Windows;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {
@@ -23,7 +25,10 @@ namespace ArgEditor.Commands
                 DataContext = exportViewModel
             };
 
-            exportWindow.ShowDialog();
+            if (exportWindow.ShowDialog() == true)
+            {
+                App.LatestExportViewModel = exportViewModel;
+            }
         }
     }
 }

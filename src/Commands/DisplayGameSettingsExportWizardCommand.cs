@@ -1,6 +1,8 @@
 using System.Windows;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.ImportExport.ExportTo;
+using ArgEditor.Features.Main;
 using ArgEditor.Windows;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,6 +1,8 @@
 using System.Windows;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.ImportExport.ImportFrom;
+using ArgEditor.Features.Main;
 using ArgEditor.Windows;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {
@@ -23,7 +25,10 @@ namespace ArgEditor.Commands
                 DataContext = importViewModel
             };
 
-            importWindow.ShowDialog();
+            if (importWindow.ShowDialog() == true)
+            {
+                App.LatestImportViewModel = importViewModel;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,6 +1,9 @@
 using System;
-using ArgEditor.Interactors;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.ImportExport;
+using ArgEditor.Features.ImportExport.ExportTo;
+using ArgEditor.Features.Main;
+using ArgEditor.Features.Persistence;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {
@@ -24,7 +27,7 @@ namespace ArgEditor.Commands
 
             var canExportToExeStatus = ExportValidator.CanExportToExe(viewModel);
 
-            if (canExportToExeStatus != CanExportToExeStatus.CanExport)
+            if (canExportToExeStatus != CanExportToExeStatus.OK)
             {
                 var message = ExportValidator.GetMessageForStatus(canExportToExeStatus);
 

@@ -1,5 +1,6 @@
 using System.Diagnostics;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.Main;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

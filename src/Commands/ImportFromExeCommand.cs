@@ -1,5 +1,7 @@
 using ArgEditor.Interactors;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.Main;
+using ArgEditor.Features.Persistence;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,7 +1,9 @@
 using System;
 using System.Windows;
 using ArgEditor.Interactors;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.Main;
+using ArgEditor.Features.Persistence;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

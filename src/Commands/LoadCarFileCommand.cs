@@ -1,6 +1,8 @@
 using ArgEditor.Interactors;
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.Persistence;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

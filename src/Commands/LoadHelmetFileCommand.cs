@@ -1,6 +1,8 @@
-using ArgEditor.Interactors;
+using ArgData;
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet.HelmetColors;
+using ArgEditor.Features.Persistence;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {
@@ -29,7 +31,7 @@ namespace ArgEditor.Commands
                 return;
             }
 
-            var helmet = LegacyHelmetFileLoader.Load(helmetPath);
+            var helmet = LegacyHelmetFiles.Load(helmetPath);
 
             Mapper.MapDataHelmetToViewModelHelmet(helmet, helmetViewModel);
         }

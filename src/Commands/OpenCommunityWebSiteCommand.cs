@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {

@@ -1,5 +1,8 @@
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.CarColors;
+using ArgEditor.Features.UndoRedo;
+using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Commands
 {
@@ -23,6 +26,7 @@ namespace ArgEditor.Commands
 
             var colorChangeList = CreateColorChangeListForCarPasteOperation(carViewModel, App.ClipboardCar);
             App.CarColorUndoStacks[teamViewModel.Index].Push(colorChangeList);
+            App.CarColorRedoStacks[teamViewModel.Index].Clear();
 
             Mapper.MapCarEditingViewModel(App.ClipboardCar, carViewModel);
         }

@@ -8,7 +8,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.DriverPerformance;
+using ArgEditor.Features.Main;
 
 namespace ArgEditor.Interactors
 {

@@ -8,7 +8,8 @@
 using System;
 using ArgData;
 using ArgData.Entities;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.Main;
 
 namespace ArgEditor.Interactors
 {

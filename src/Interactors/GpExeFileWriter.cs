@@ -13,7 +13,9 @@ using System.Windows;
 using ArgData;
 using ArgData.Entities;
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.ImportExport.ExportTo;
+using ArgEditor.Features.Main;
 
 namespace ArgEditor.Interactors
 {

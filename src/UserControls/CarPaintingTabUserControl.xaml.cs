@@ -9,7 +9,10 @@ namespace ArgEditor.UserControls
     using System.Windows;
     using System.Windows.Controls;
 
-    using ArgEditor.ViewModels;
+    using ArgEditor.Features.CarSet;
+    using ArgEditor.Features.Main;
+    using ArgEditor.Features.Palette;
+    using ArgEditor.Features.UndoRedo;
 
     /// <summary>
     /// Interaction logic for CarPaintingTabUserControl.xaml.

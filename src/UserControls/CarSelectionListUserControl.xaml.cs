@@ -16,9 +16,14 @@ namespace ArgEditor.UserControls
 
     using ArgData;
 
+    using ArgEditor.Features.Application;
+    using ArgEditor.Features.CarSet;
+    using ArgEditor.Features.CarSet.CarColors;
+    using ArgEditor.Features.Main;
+    using ArgEditor.Features.Persistence;
+    using ArgEditor.Features.UndoRedo;
     using ArgEditor.Interactors;
     using ArgEditor.Mappers;
-    using ArgEditor.ViewModels;
 
     /// <summary>
     /// Interaction logic for CarSelectionListUserControl.xaml.
@@ -173,18 +178,4 @@ namespace ArgEditor.UserControls
         }
     }
 
-    /// <summary>
-    /// Carries the zero-based position of the clicked entry in the team list to handlers of
-    /// SelectedTeamUpdated.
-    /// </summary>
-    public class SelectedTeamEventArgs : RoutedEventArgs
-    {
-        public SelectedTeamEventArgs(RoutedEvent routedEvent, int teamIndex)
-            : base(routedEvent)
-        {
-            this.TeamIndex = teamIndex;
-        }
-
-        public int TeamIndex { get; }
-    }
 }

@@ -11,7 +11,9 @@ namespace ArgEditor.UserControls
     using System.Windows.Input;
     using System.Windows.Shapes;
 
-    using ArgEditor.ViewModels;
+    using ArgEditor.Features.CarSet;
+    using ArgEditor.Features.CarSet.CarColors;
+    using ArgEditor.Features.UndoRedo;
 
     /// <summary>
     /// Interaction logic for CarUserControl.xaml.
@@ -74,19 +76,5 @@ namespace ArgEditor.UserControls
             // Launch an event up the chain for the updated value.
             this.RaiseEvent(new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, property));
         }
-    }
-
-    /// <summary>
-    /// Carries the clicked part's colour property to ClickedPolygon handlers.
-    /// </summary>
-    public class ClickedPolygonEventArgs : RoutedEventArgs
-    {
-        public ClickedPolygonEventArgs(RoutedEvent routedEvent, ColorPropertyWrapper property)
-            : base(routedEvent)
-        {
-            this.Property = property;
-        }
-
-        public ColorPropertyWrapper Property { get; }
     }
 }

@@ -12,10 +12,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Navigation;
-using ArgEditor.Interactors;
+using ArgData;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.HelmetColors;
+using ArgEditor.Features.Main;
+using ArgEditor.Features.Palette;
+using ArgEditor.Features.UndoRedo;
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
-using Microsoft.Win32;
+using FileDialog = ArgEditor.Features.Persistence.FileDialog;
 
 namespace ArgEditor.UserControls
 {
@@ -242,7 +246,7 @@ namespace ArgEditor.UserControls
             {
                 return;
             }
-            var helmet = LegacyHelmetFileLoader.Load(path);
+            var helmet = LegacyHelmetFiles.Load(path);
             Mapper.MapDataHelmetToViewModelHelmet(helmet, helmetViewModel);
         }
     }

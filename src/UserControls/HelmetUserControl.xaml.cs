@@ -9,24 +9,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.HelmetColors;
+using ArgEditor.Features.UndoRedo;
 
 namespace ArgEditor.UserControls
 {
-    /// <summary>
-    /// Carries the clicked colour property up the element tree with the routed event.
-    /// </summary>
-    public class ClickedPolygonEventArgs : RoutedEventArgs
-    {
-        public ClickedPolygonEventArgs(RoutedEvent routedEvent, ColorPropertyWrapper property) : base(routedEvent)
-        {
-            Property = property;
-        }
-
-        public ColorPropertyWrapper Property { get; set; }
-
-    }
-
     /// <summary>
     /// Interaction logic for HelmetUserControl.xaml
     /// </summary>

@@ -5,7 +5,8 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.Palette;
 
 namespace ArgEditor.UserControls
 {

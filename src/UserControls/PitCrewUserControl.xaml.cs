@@ -9,7 +9,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.CarSet;
+using ArgEditor.Features.CarSet.PitCrew;
+using ArgEditor.Features.UndoRedo;
 
 namespace ArgEditor.UserControls
 {

@@ -1,4 +1,5 @@
 using ArgEditor.Commands;
+using ArgEditor.Infrastructure;
 using System;
 using System.Linq.Expressions;
 using System.Reflection;

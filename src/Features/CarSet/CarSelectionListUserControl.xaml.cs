@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using ArgEditor.Commands;
 using ArgEditor.Features.Application;
 using ArgEditor.Features.CarSet.CarColors;
 using ArgEditor.Features.Persistence;
@@ -95,6 +96,7 @@ namespace ArgEditor.Features.CarSet
             // the pasted team's stack even when that team is not the selected one.
             var currentTeam = (DataContext as Main.MainViewModel).Teams.Select(t => t.Car).ToList().IndexOf(car);
             App.CarColorUndoStacks[currentTeam].Push(oldCar);
+            App.CarColorRedoStacks[currentTeam].Clear();
             Mapper.MapCarEditingViewModel(App.ClipboardCar, car);
         }
 

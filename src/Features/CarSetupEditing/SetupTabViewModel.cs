@@ -32,6 +32,10 @@ namespace ArgEditor.Features.CarSetupEditing
 
         public ICommand OpenTyreWearDatabaseWebSiteCommand { get; } = new OpenTyreWearDatabaseWebSiteCommand();
 
+        public ICommand CopySetupToClipboardCommand { get; } = new CopySetupToClipboardCommand();
+
+        public ICommand PasteSetupFromClipboardCommand { get; } = new PasteSetupFromClipboardCommand();
+
         private int _selectedTab;
         private Visibility _showSingleSetupFileActionButtonsVisibility;
         private Visibility _showMultiSetupFileActionButtonsVisibility;

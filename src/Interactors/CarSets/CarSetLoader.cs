@@ -1,6 +1,6 @@
 using System.IO;
 using ArgEditor.Mappers;
-using ArgEditor.ViewModels;
+using ArgEditor.Features.Main;
 using Newtonsoft.Json;
 
 namespace ArgEditor.Interactors.CarSets
@@ -10,7 +10,7 @@ namespace ArgEditor.Interactors.CarSets
         public void Load(MainViewModel viewModel, string path)
         {
             var json = File.ReadAllText(path);
-            var carSetFile = JsonConvert.DeserializeObject<CarSetFile>(json);
+            var carSetFile = JsonConvert.DeserializeObject<Features.Persistence.Common.CarSets.CarSetFile>(json);
 
             for (var i = 0; i < 36; i++)
             {
@@ -19,6 +19,7 @@ namespace ArgEditor.Interactors.CarSets
 
                 Mapper.MapCarSetDriverToDriverViewModel(carSetDriver, driverViewModel);
                 Mapper.MapCarSetHelmetToHelmetViewModel(carSetDriver.HelmetColors, driverViewModel.Helmet);
+                Mapper.MapMenuImageToMenuImageViewModel(carSetDriver.MenuImage, driverViewModel.MenuImage);
             }
 
             for (var i = 0; i < 18; i++)
@@ -29,9 +30,6 @@ namespace ArgEditor.Interactors.CarSets
                 Mapper.MapCarSetTeamToTeamViewModel(carSetTeam, teamViewModel);
                 Mapper.MapCarSetCarColorsToCarEditingViewModel(carSetTeam.CarColors, teamViewModel.Car);
                 Mapper.MapCarSetPitCrewColorsToPitCrewViewModel(carSetTeam.PitCrewColors, teamViewModel.PitCrew);
-
-                teamViewModel.Drivers.Add(viewModel.Drivers[i*2]);
-                teamViewModel.Drivers.Add(viewModel.Drivers[i*2 + 1]);
             }
 
             if (carSetFile.FileVersion > 1)

@@ -1,3 +1,5 @@
+using ArgEditor.Features.Persistence.Common.CarSets;
+
 namespace ArgEditor.Interactors.CarSets
 {
     public class CarSetTeam

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -12,7 +13,7 @@ namespace ArgEditor.Features.Application.About
             var client = new WebClient();
             try
             {
-                const string url = "http://www.updates.example/downloads/argeditor/latest-version.json";
+                var url = ConfigurationManager.AppSettings["LatestVersionUrl"] ?? "http://www.updates.example/downloads/argeditor/latest-version.json";
                 var data = client.DownloadData(url);
                 string json = Encoding.UTF8.GetString(data);
 

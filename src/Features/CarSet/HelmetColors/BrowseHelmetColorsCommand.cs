@@ -33,7 +33,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
 
             var window = new BrowseHelmetColorsWindow
             {
-                Owner = Application.Current.MainWindow,
+                Owner = System.Windows.Application.Current.MainWindow,
                 DataContext = vm
             };
 

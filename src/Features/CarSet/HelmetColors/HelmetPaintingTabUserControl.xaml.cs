@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Navigation;
+using ArgEditor.Commands;
 using ArgEditor.Features.Main;
 using ArgEditor.Features.Palette;
 using ArgEditor.Features.Persistence;

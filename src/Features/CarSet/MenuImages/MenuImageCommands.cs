@@ -144,11 +144,62 @@ namespace ArgEditor.Features.CarSet.MenuImages
         }
     }
 
+    /// <summary>
+    /// Imports every portrait of a menu-image DAT file, each to the driver with the matching
+    /// number.
+    /// </summary>
     public class SelectedMenuImageFromDatCommand : CommandBase
+    {
+        private readonly IFileDialog _fileDialog;
+        public SelectedMenuImageFromDatCommand(IFileDialog fileDialog)
+        {
+            _fileDialog = fileDialog;
+        }
+
+        public override void Execute(object parameter)
+        {
+            if (!(parameter is MainViewModel viewModel)) { return; }
+
+            var filePath = _fileDialog.SelectDatFileToOpen();
+            if (string.IsNullOrEmpty(filePath)) { return; }
+
+            try
+            {
+                new MenuImageLoader().Import(viewModel, filePath);
+            }
+            catch (System.Exception)
+            {
+                viewModel.ShowErrorMessageCommand.Execute("Failed to load the specified file. Make sure it is of the correct type and try again!");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Opens the image import window and applies the chosen image to the selected portrait as one
+    /// undoable edit.
+    /// </summary>
+    public class LoadMenuImageFromFileCommand : CommandBase
     {
         public override void Execute(object parameter)
         {
+            if (!(parameter is MainViewModel viewModel) || viewModel.SelectedMenuImage == null) { return; }
 
+            var loadViewModel = new LoadMenuImageViewModel();
+            var window = new MenuImageImportWindow
+            {
+                Owner = System.Windows.Application.Current.MainWindow,
+                DataContext = loadViewModel
+            };
+
+            if (window.ShowDialog() != true || loadViewModel.PixelData == null) { return; }
+
+            var menuImageViewModel = viewModel.SelectedMenuImage;
+            var driverIndex = viewModel.Drivers.Select(t => t.MenuImage).ToList().IndexOf(menuImageViewModel);
+
+            App.MenuImageUndoStacks[driverIndex].Push(new PixelDataChange { OldValue = menuImageViewModel.PixelData, NewValue = loadViewModel.PixelData });
+            App.MenuImageRedoStacks[driverIndex].Clear();
+
+            menuImageViewModel.SetFromPixelData(loadViewModel.PixelData);
         }
     }
 

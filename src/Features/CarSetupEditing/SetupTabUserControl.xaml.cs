@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace ArgEditor.Features.CarSetupEditing
+{
+    public partial class SetupTabUserControl : UserControl
+    {
+        public SetupTabUserControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

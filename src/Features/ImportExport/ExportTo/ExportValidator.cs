@@ -1,0 +1,48 @@
+/*
+ * Decides whether the car set can be written to GP.EXE: no two active drivers may share a number,
+ * and at least a full grid of drivers must be active.
+ */
+using System.Linq;
+using ArgEditor.Features.Main;
+
+namespace ArgEditor.Features.ImportExport.ExportTo
+{
+    public static class ExportValidator
+    {
+        public const int MinimumActiveDrivers = 26;
+
+        public static CanExportToExeStatus CanExportToExe(MainViewModel viewModel)
+        {
+            var activeNumbers = viewModel.Drivers
+                .Take(ArgEditorConstants.DriverCountSupported)
+                .Where(d => d.Enabled && d.Team.Enabled)
+                .Select(d => d.Number)
+                .ToList();
+
+            if (activeNumbers.Distinct().Count() != activeNumbers.Count)
+            {
+                return CanExportToExeStatus.SharedDriverNumbers;
+            }
+
+            if (activeNumbers.Count < MinimumActiveDrivers)
+            {
+                return CanExportToExeStatus.TooFewActiveDrivers;
+            }
+
+            return CanExportToExeStatus.OK;
+        }
+
+        public static string GetMessageForStatus(CanExportToExeStatus status)
+        {
+            switch (status)
+            {
+                case CanExportToExeStatus.SharedDriverNumbers:
+                    return "Two or more drivers share the same number. Give each driver a number of its own and try again!";
+                case CanExportToExeStatus.TooFewActiveDrivers:
+                    return $"At least {MinimumActiveDrivers} drivers must have a number. Please add drivers and try again!";
+                default:
+                    return string.Empty;
+            }
+        }
+    }
+}
