@@ -65,7 +65,7 @@ namespace ArgEditor.Features.Main
                 foreach (var driver in team.Drivers)
                 {
                     driver.Team = team;
-                    driver.MenuImage.SetDefault();
+                    driver.MenuImage.PixelData = driver.MenuImage.GetDefault();
                     driver.PropertyChanged += Performance_PropertyChanged;
                     Drivers.Add(driver);
                 }
