@@ -55,6 +55,10 @@ namespace ArgEditor.Features.Main
             Teams = new List<TeamViewModel>();
             Drivers = new List<DriverViewModel>();
 
+            // Every portrait starts empty; the empty picture is drawn once and shared.
+            var emptyMenuImage = new MenuImageViewModel(null);
+            emptyMenuImage.SetDefault();
+
             for (var i = 0; i < ArgEditorConstants.TeamCount; i++)
             {
                 var supported = i < ArgEditorConstants.TeamCountSupported;
@@ -66,6 +70,8 @@ namespace ArgEditor.Features.Main
                 {
                     driver.Team = team;
                     driver.MenuImage.PixelData = driver.MenuImage.GetDefault();
+                    driver.MenuImage.Image = emptyMenuImage.Image;
+                    driver.MenuImage.MagnifiedImage = emptyMenuImage.MagnifiedImage;
                     driver.PropertyChanged += Performance_PropertyChanged;
                     Drivers.Add(driver);
                 }
