@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using ArgEditor.Features.Application;
 
 namespace ArgEditor.Features.CarSet.HelmetColors
 {
@@ -18,7 +19,8 @@ namespace ArgEditor.Features.CarSet.HelmetColors
 
         private void UIElement_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            var source = e.Source as HelmetUserControl;
+            // The click starts on a polygon inside a helmet; the helmet is found above it.
+            var source = WpfUtils.FindParent<HelmetUserControl>((DependencyObject)e.OriginalSource);
 
             if (source != null)
             {
