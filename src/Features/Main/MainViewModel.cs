@@ -6,7 +6,6 @@
  * list, except while a file is loading.
  */
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
