@@ -48,10 +48,10 @@ namespace ArgEditor.Interactors
 		/// Updates given ViewModel with all information considered valid
 		/// by given ImportViewModel.
 		/// </summary>
-		public void UpdateViewModelFromExe(MainViewModel viewModel, string exePath, ImportViewModel importViewModel)
+		public bool UpdateViewModelFromExe(MainViewModel viewModel, string exePath, ImportViewModel importViewModel)
 		{
 			var exeFile = GetExeFile(exePath);
-			if (exeFile == null) return;
+			if (exeFile == null) return false;
 
 			// Sections run in the same order as the full load. If driver numbers are not ticked,
 			// grip and helmet lookups use the numbers already in the view model.
@@ -77,6 +77,7 @@ namespace ArgEditor.Interactors
 				UpdatePointsSystem(viewModel, exeFile);
 			if (importViewModel.ApplyDamageSettings)
 				UpdateDamageSettings(viewModel, exeFile);
+			return true;
 		}
 
 		/// <summary>

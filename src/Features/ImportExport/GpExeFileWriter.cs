@@ -39,12 +39,12 @@ namespace ArgEditor.Features.ImportExport
             WriteDamageSettings(viewModel, exeFile);
         }
 
-        public void WriteViewModelToExe(MainViewModel viewModel, string exePath, ExportViewModel exportViewModel)
+        public bool WriteViewModelToExe(MainViewModel viewModel, string exePath, ExportViewModel exportViewModel)
         {
             var exeFile = GetExeFile(exePath);
             if (exeFile == null)
             {
-                return;
+                return false;
             }
 
             if (exportViewModel.ApplyCarColors)
@@ -101,6 +101,7 @@ namespace ArgEditor.Features.ImportExport
             {
                 WriteDamageSettings(viewModel, exeFile);
             }
+            return true;
         }
 
         private static GpExeFile GetExeFile(string exePath)

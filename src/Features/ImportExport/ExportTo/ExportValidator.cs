@@ -13,8 +13,8 @@ namespace ArgEditor.Features.ImportExport.ExportTo
 
         public static CanExportToExeStatus CanExportToExe(MainViewModel viewModel)
         {
+            // Every numbered driver counts: the writer looks drivers up by number among all of them.
             var activeNumbers = viewModel.Drivers
-                .Take(ArgEditorConstants.DriverCountSupported)
                 .Where(d => d.Enabled && d.Team.Enabled)
                 .Select(d => d.Number)
                 .ToList();
@@ -24,7 +24,7 @@ namespace ArgEditor.Features.ImportExport.ExportTo
                 return CanExportToExeStatus.SharedDriverNumbers;
             }
 
-            if (activeNumbers.Count < MinimumActiveDrivers)
+            if (viewModel.SupportedDrivers.Count(d => d.Enabled && d.Team.Enabled) < MinimumActiveDrivers)
             {
                 return CanExportToExeStatus.TooFewActiveDrivers;
             }

@@ -3,6 +3,7 @@
  * ApplyNameFile the team, engine and driver names are also saved to the selected name file, and
  * with AutoLoadNameFile the GP.EXE is set to load that name file when the game starts.
  */
+using System;
 using System.IO;
 using ArgData;
 using ArgEditor.Features.Main;
@@ -54,7 +55,7 @@ namespace ArgEditor.Features.ImportExport.ExportTo
         }
 
         /// <summary>
-        /// Returns false when the export is refused or no GP.EXE was chosen.
+        /// Returns false when the export is refused, no GP.EXE was chosen, or the file is refused or fails to be written.
         /// </summary>
         public bool Export(IFileDialog fileDialog)
         {
@@ -74,7 +75,18 @@ namespace ArgEditor.Features.ImportExport.ExportTo
                 return false;
             }
 
-            new GpExeFileWriter().WriteViewModelToExe(MainViewModel, exeFilePath, this);
+            try
+            {
+                if (!new GpExeFileWriter().WriteViewModelToExe(MainViewModel, exeFilePath, this))
+                {
+                    return false;
+                }
+            }
+            catch (Exception)
+            {
+                MainViewModel.ShowErrorMessageCommand.Execute("An error occurred when exporting data. Please try again!");
+                return false;
+            }
 
             if (ApplyNameFile && !string.IsNullOrEmpty(SelectedNameFilePath))
             {

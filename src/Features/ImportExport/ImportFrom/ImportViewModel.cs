@@ -15,7 +15,7 @@ namespace ArgEditor.Features.ImportExport.ImportFrom
         }
 
         /// <summary>
-        /// Returns false when no GP.EXE was chosen.
+        /// Returns false when no GP.EXE was chosen or the chosen file is refused.
         /// </summary>
         public bool Import(IFileDialog fileDialog)
         {
@@ -26,8 +26,17 @@ namespace ArgEditor.Features.ImportExport.ImportFrom
             }
 
             MainViewModel.IsLoading = true;
-            new GpExeFileReader().UpdateViewModelFromExe(MainViewModel, exeFilePath, this);
-            MainViewModel.IsLoading = false;
+            try
+            {
+                if (!new GpExeFileReader().UpdateViewModelFromExe(MainViewModel, exeFilePath, this))
+                {
+                    return false;
+                }
+            }
+            finally
+            {
+                MainViewModel.IsLoading = false;
+            }
             MainViewModel.UpdateDriverPerformanceList();
             return true;
         }
