@@ -92,7 +92,7 @@ namespace ArgEditor.UserControls
         private void HelmetSelectionPaste_Click(object sender, RoutedEventArgs e)
         {
             var helmet = GetHelmetViewModelForContextMenuItem(sender as MenuItem);
-            if (helmet == null)
+            if (helmet == null || App.ClipboardHelmet == null)
             {
                 return;
             }

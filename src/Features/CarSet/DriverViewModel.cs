@@ -136,7 +136,7 @@ namespace ArgEditor.Features.CarSet
                 {
                     return string.Empty;
                 }
-                string[] nameArray = _name.Split(' ');
+                string[] nameArray = _name.Trim().Split(' ');
                 if (nameArray.Length == 1)
                 {
                     // There is no surname; do not append a period.

@@ -10,20 +10,22 @@ namespace ArgEditor.Features.Application.About
     {
         public string GetLatestVersion()
         {
-            var client = new WebClient();
-            try
+            using (var client = new WebClient())
             {
-                var url = ConfigurationManager.AppSettings["LatestVersionUrl"] ?? "http://www.updates.example/downloads/argeditor/latest-version.json";
-                var data = client.DownloadData(url);
-                string json = Encoding.UTF8.GetString(data);
+                try
+                {
+                    var url = ConfigurationManager.AppSettings["LatestVersionUrl"] ?? "http://www.updates.example/downloads/argeditor/latest-version.json";
+                    var data = client.DownloadData(url);
+                    string json = Encoding.UTF8.GetString(data);
 
-                var latestVersionClass = JsonConvert.DeserializeObject<LatestVersionClass>(json);
+                    var latestVersionClass = JsonConvert.DeserializeObject<LatestVersionClass>(json);
 
-                return latestVersionClass.LatestVersion;
-            }
-            catch (Exception)
-            {
-                return string.Empty;
+                    return latestVersionClass.LatestVersion;
+                }
+                catch (Exception)
+                {
+                    return string.Empty;
+                }
             }
         }
 

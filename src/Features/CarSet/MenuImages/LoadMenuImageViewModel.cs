@@ -22,7 +22,10 @@ namespace ArgEditor.Features.CarSet.MenuImages
         public void LoadImage(string path)
         {
             PixelData = MenuImageConverter.MapColorsToClosestInPalette(MenuImageConverter.BitmapToColors(path));
-            Image = MenuImageConverter.BitmapToBitmapImage(MenuImageConverter.BitmapFromPixelData(PixelData));
+            using (var bitmap = MenuImageConverter.BitmapFromPixelData(PixelData))
+            {
+                Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
+            }
         }
     }
 }

@@ -139,8 +139,10 @@ namespace ArgEditor.Features.CarSet.MenuImages
             // An empty path means the save dialog was cancelled.
             if (string.IsNullOrEmpty(filePath)) { return; }
 
-            var bitmap = MenuImageConverter.BitmapFromPixelData(menuImageViewModel.PixelData);
-            bitmap.Save(filePath, ImageFormat.Png);
+            using (var bitmap = MenuImageConverter.BitmapFromPixelData(menuImageViewModel.PixelData))
+            {
+                bitmap.Save(filePath, ImageFormat.Png);
+            }
         }
     }
 

@@ -87,26 +87,32 @@ namespace ArgEditor.Features.CarSet.MenuImages
         /// </summary>
         public static List<Color> BitmapToColors(string path)
         {
-            var bitmap = new Bitmap(path);
-            Bitmap resized;
-            if (bitmap.Width != 48 || bitmap.Height != 48)
+            using (var bitmap = new Bitmap(path))
             {
-                resized = MenuImageResizer.ResizeImage(bitmap, 48, 48);
-            }
-            else
-            {
-                resized = bitmap;
-            }
-            var colors = new List<Color>();
-            for (int y = 0; y < resized.Height; y++)
-            {
-                for (int x = 0; x < resized.Width; x++)
+                Bitmap resized;
+                if (bitmap.Width != 48 || bitmap.Height != 48)
                 {
-                    colors.Add(resized.GetPixel(x, y));
+                    resized = MenuImageResizer.ResizeImage(bitmap, 48, 48);
                 }
-            }
+                else
+                {
+                    resized = bitmap;
+                }
+                var colors = new List<Color>();
+                for (int y = 0; y < resized.Height; y++)
+                {
+                    for (int x = 0; x < resized.Width; x++)
+                    {
+                        colors.Add(resized.GetPixel(x, y));
+                    }
+                }
+                if (resized != bitmap)
+                {
+                    resized.Dispose();
+                }
 
-            return colors;
+                return colors;
+            }
         }
 
         public static System.Windows.Media.Imaging.BitmapImage BitmapToBitmapImage(System.Drawing.Bitmap bitmap)

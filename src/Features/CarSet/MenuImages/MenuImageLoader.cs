@@ -33,17 +33,18 @@ namespace ArgEditor.Features.CarSet.MenuImages
                 var menuImageItem = item as ArgData.Entities.ImageItem1774;
                 var pixelData = menuImageItem.GetPixelData();
                 
-                var bitmap = MenuImageConverter.BitmapFromPixelData(pixelData);
-                var magnifiedBitmap = MenuImageResizer.MagnifyBitmap(bitmap, 4);
-
-                var driverViewModel = viewModel.Drivers.FirstOrDefault(d => d.Number == i + 1);
-
-                // An image with no driver of that number is decoded but discarded.
-                if (driverViewModel != null)
+                using (var bitmap = MenuImageConverter.BitmapFromPixelData(pixelData))
+                using (var magnifiedBitmap = MenuImageResizer.MagnifyBitmap(bitmap, 4))
                 {
-                    driverViewModel.MenuImage.PixelData = pixelData;
-                    driverViewModel.MenuImage.Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
-                    driverViewModel.MenuImage.MagnifiedImage = MenuImageConverter.BitmapToBitmapImage(magnifiedBitmap);
+                    var driverViewModel = viewModel.Drivers.FirstOrDefault(d => d.Number == i + 1);
+
+                    // An image with no driver of that number is decoded but discarded.
+                    if (driverViewModel != null)
+                    {
+                        driverViewModel.MenuImage.PixelData = pixelData;
+                        driverViewModel.MenuImage.Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
+                        driverViewModel.MenuImage.MagnifiedImage = MenuImageConverter.BitmapToBitmapImage(magnifiedBitmap);
+                    }
                 }
 
                 i++;

@@ -80,10 +80,12 @@ namespace ArgEditor.Features.CarSet.MenuImages
         public void SetFromPixelData(byte[] pixelData)
         {
             PixelData = pixelData;
-            var bitmap = MenuImageConverter.BitmapFromPixelData(pixelData);
-            var magnifiedBitmap = MenuImageResizer.MagnifyBitmap(bitmap, 4);
-            Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
-            MagnifiedImage = MenuImageConverter.BitmapToBitmapImage(magnifiedBitmap);
+            using (var bitmap = MenuImageConverter.BitmapFromPixelData(pixelData))
+            using (var magnifiedBitmap = MenuImageResizer.MagnifyBitmap(bitmap, 4))
+            {
+                Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
+                MagnifiedImage = MenuImageConverter.BitmapToBitmapImage(magnifiedBitmap);
+            }
         }
     }
 }

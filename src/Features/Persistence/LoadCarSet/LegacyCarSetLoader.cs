@@ -215,8 +215,8 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             mainViewModel.DamageSettings.RetireAfterHittingOtherCar = Convert.ToInt16(legacyCarSet.Settings.RetireHitCar);
             mainViewModel.DamageSettings.DamageAfterHittingWall = Convert.ToInt16(legacyCarSet.Settings.DamageHitWall);
             mainViewModel.DamageSettings.DamageAfterHittingOtherCar = Convert.ToInt16(legacyCarSet.Settings.DamageHitCar);
-            mainViewModel.DamageSettings.YellowFlagsAfterSeconds = Convert.ToByte(legacyCarSet.Settings.YellowFlags);
-            mainViewModel.DamageSettings.RemoveCarsAfterSeconds = Convert.ToByte(legacyCarSet.Settings.RemoveCars);
+            mainViewModel.DamageSettings.YellowFlagsAfterSeconds = legacyCarSet.Settings.YellowFlags < 0 ? mainViewModel.DamageSettings.YellowFlagsAfterSeconds : Convert.ToByte(legacyCarSet.Settings.YellowFlags);
+            mainViewModel.DamageSettings.RemoveCarsAfterSeconds = legacyCarSet.Settings.RemoveCars < 0 ? mainViewModel.DamageSettings.RemoveCarsAfterSeconds : Convert.ToByte(legacyCarSet.Settings.RemoveCars);
 
             mainViewModel.PointsSystem.SetFrom1991To2002();
         }
