@@ -4,7 +4,6 @@
  */
 using ArgData;
 using ArgEditor.Features.Main;
-using System.Drawing;
 using System.Linq;
 
 namespace ArgEditor.Features.CarSet.MenuImages
@@ -33,18 +32,12 @@ namespace ArgEditor.Features.CarSet.MenuImages
                 var menuImageItem = item as ArgData.Entities.ImageItem1774;
                 var pixelData = menuImageItem.GetPixelData();
                 
-                using (var bitmap = MenuImageConverter.BitmapFromPixelData(pixelData))
-                using (var magnifiedBitmap = MenuImageResizer.MagnifyBitmap(bitmap, 4))
-                {
-                    var driverViewModel = viewModel.Drivers.FirstOrDefault(d => d.Number == i + 1);
+                var driverViewModel = viewModel.Drivers.FirstOrDefault(d => d.Number == i + 1);
 
-                    // An image with no driver of that number is decoded but discarded.
-                    if (driverViewModel != null)
-                    {
-                        driverViewModel.MenuImage.PixelData = pixelData;
-                        driverViewModel.MenuImage.Image = MenuImageConverter.BitmapToBitmapImage(bitmap);
-                        driverViewModel.MenuImage.MagnifiedImage = MenuImageConverter.BitmapToBitmapImage(magnifiedBitmap);
-                    }
+                // An image with no driver of that number is read but discarded.
+                if (driverViewModel != null)
+                {
+                    driverViewModel.MenuImage.SetFromPixelData(pixelData);
                 }
 
                 i++;
