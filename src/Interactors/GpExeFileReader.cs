@@ -102,7 +102,7 @@ namespace ArgEditor.Interactors
 			var carColors = CarColorReader.For(exeFile).ReadCarColors();
 
 			// Cars map to teams by position 0–17, the same pairing the writer uses.
-			for (var carIndex = 0; carIndex < 18; ++carIndex)
+			for (var carIndex = 0; carIndex < ArgEditorConstants.TeamCountSupported; ++carIndex)
 			{
 				var car = carColors[carIndex];
 				var carColor = viewModel.Teams[carIndex].Car;
@@ -127,7 +127,7 @@ namespace ArgEditor.Interactors
 		{
 			var pitCrewColors = PitCrewColorReader.For(exeFile).ReadPitCrewColors();
 
-			for (var index = 0; index < 18; ++index)
+			for (var index = 0; index < ArgEditorConstants.TeamCountSupported; ++index)
 			{
 				var pitCrew = pitCrewColors[index];
 				var pitCrewVM = viewModel.Teams[index].PitCrew;
@@ -143,7 +143,7 @@ namespace ArgEditor.Interactors
 		{
 			var teamHorsepower = TeamHorsepowerReader.For(exeFile);
 			// Each team index 0–17 gets its horsepower with a separate read.
-			for (var teamIndex = 0; teamIndex < 18; ++teamIndex)
+			for (var teamIndex = 0; teamIndex < ArgEditorConstants.TeamCountSupported; ++teamIndex)
 			{
 				viewModel.Teams[teamIndex].Horsepower = teamHorsepower.ReadTeamHorsepower(teamIndex);
 			}
@@ -157,7 +157,7 @@ namespace ArgEditor.Interactors
 
 			// The file's numbers are read by slot 0–35 and assigned to viewModel.Drivers in that
 			// order, so the view-model order decides which driver gets which slot.
-			for (var driverIndex = 0; driverIndex < 36; ++driverIndex)
+			for (var driverIndex = 0; driverIndex < ArgEditorConstants.DriverCountSupported; ++driverIndex)
 			{
 				viewModel.Drivers[driverIndex].Number = driverNumbers[Convert.ToByte(driverIndex)];
 			}
@@ -197,7 +197,7 @@ namespace ArgEditor.Interactors
 
 			// Helmet colours for numbers 1–40 that no driver holds land on throwaway placeholders,
 			// so only drivers whose numbers are in that range receive colours.
-			for (byte driverNumber = 1; driverNumber <= 40; ++driverNumber)
+			for (byte driverNumber = 1; driverNumber <= ArgEditorConstants.DriverNumberMax; ++driverNumber)
 			{
 				var helmet = helmetList.GetByDriverNumber(driverNumber);
 				var vmHelmet = GetDriverWithNumber(viewModel.Drivers, driverNumber).Helmet;

@@ -103,7 +103,7 @@ namespace ArgEditor.Interactors
 
 			// Teams are matched to cars by position, so viewModel.Teams needs at least 18 entries
 			// in the file's order.
-			for (var carIndex = 0; carIndex < 18; ++carIndex)
+			for (var carIndex = 0; carIndex < ArgEditorConstants.TeamCountSupported; ++carIndex)
 			{
 				var car = carColors[carIndex];
 				var carColor = viewModel.Teams[carIndex].Car;
@@ -132,7 +132,7 @@ namespace ArgEditor.Interactors
 
 			// Pit crews follow the same pattern as car colours: read, overwrite by team position
 			// 0–17, then write the whole list.
-			for (var index = 0; index < 18; ++index)
+			for (var index = 0; index < ArgEditorConstants.TeamCountSupported; ++index)
 			{
 				var pitCrew = pitCrewColors[index];
 				var pitCrewVM = viewModel.Teams[index].PitCrew;
@@ -150,7 +150,7 @@ namespace ArgEditor.Interactors
 		{
 			var teamHorsepower = TeamHorsepowerWriter.For(exeFile);
 			// Team horsepower is written one team at a time, by team index 0–17.
-			for (var teamIndex = 0; teamIndex < 18; ++teamIndex)
+			for (var teamIndex = 0; teamIndex < ArgEditorConstants.TeamCountSupported; ++teamIndex)
 			{
 				var hp = viewModel.Teams[teamIndex].Horsepower;
 				teamHorsepower.WriteTeamHorsepower(teamIndex, hp);
@@ -163,7 +163,7 @@ namespace ArgEditor.Interactors
 
 			// The list is indexed by slot position 0–35, in viewModel.Drivers order, and each slot
 			// gets that driver's number or 0.
-			for (var driverIndex = 0; driverIndex < 36; ++driverIndex)
+			for (var driverIndex = 0; driverIndex < ArgEditorConstants.DriverCountSupported; ++driverIndex)
 			{
 				var driverViewModel = viewModel.Drivers[driverIndex];
 				var number = viewModel.Drivers[driverIndex].Number;
@@ -189,7 +189,7 @@ namespace ArgEditor.Interactors
 
 			// Grip lists are keyed by driver number 1–36, not by slot, so each number is looked up
 			// in the view model. A number that no driver holds takes the placeholder's values.
-			for (var driverNumber = 0; driverNumber < 36; ++driverNumber)
+			for (var driverNumber = 0; driverNumber < ArgEditorConstants.DriverCountSupported; ++driverNumber)
 			{
 				var driver = GetDriverWithNumber(viewModel.Drivers, Convert.ToByte(driverNumber + 1));
 
@@ -223,7 +223,7 @@ namespace ArgEditor.Interactors
 
 			// Helmets cover numbers 1 to 40, more than the 36 drivers, so any number without a
 			// driver takes its colours from a placeholder.
-			for (byte driverNumber = 1; driverNumber <= 40; ++driverNumber)
+			for (byte driverNumber = 1; driverNumber <= ArgEditorConstants.DriverNumberMax; ++driverNumber)
 			{
 				var helmet = helmetList.GetByDriverNumber(driverNumber);
 				var vmHelmet = GetDriverWithNumber(viewModel.Drivers, driverNumber).Helmet;

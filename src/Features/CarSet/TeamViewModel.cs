@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using ArgEditor.Features.Main;
 using ArgEditor.Infrastructure;
 
 namespace ArgEditor.Features.CarSet
@@ -187,7 +188,7 @@ namespace ArgEditor.Features.CarSet
                 // seat, then 1 to 40. The byte loop stops when value reaches 41, far below 255.
                 List<DriverNumber> numbers = new List<DriverNumber>();
                 numbers.Add(new DriverNumber(0, string.Empty));
-                for (byte value = 1; value <= 40; value++)
+                for (byte value = 1; value <= ArgEditorConstants.DriverNumberMax; value++)
                 {
                     numbers.Add(new DriverNumber(value, value.ToString()));
                 }

@@ -23,9 +23,9 @@ namespace ArgEditor.Features.CarSet
                 return;
             var colorChanges = App.CarColorUndoStacks[currentTeam].Peek();
             object element;
-            // Only a non-empty list whose first change has PaintedElement 0 targets the car; an
+            // Only a non-empty list whose first change has PaintedElement.Car targets the car; an
             // empty list or any other value targets the pit crew.
-            if (colorChanges.Any() && (int) colorChanges.First().PaintedElement == 0)
+            if (colorChanges.Any() && colorChanges.First().PaintedElement == PaintedElement.Car)
                 element = vm.Teams[currentTeam].Car;
             else
                 element = vm.Teams[currentTeam].PitCrew;

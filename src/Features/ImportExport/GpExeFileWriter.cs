@@ -124,7 +124,7 @@ namespace ArgEditor.Features.ImportExport
         private static void WriteCarColors(MainViewModel viewModel, GpExeFile exeFile)
         {
             var teamsToBeWritten = CarColorReader.For(exeFile).ReadCarColors();
-            for (var i = 0; i < 18; i++)
+            for (var i = 0; i < ArgEditorConstants.TeamCountSupported; i++)
             {
                 var dataCar = teamsToBeWritten[i];
                 CarEditingViewModel carEditingViewModel = viewModel.Teams[i].Car;
@@ -149,7 +149,7 @@ namespace ArgEditor.Features.ImportExport
         private static void WritePitCrewColors(MainViewModel viewModel, GpExeFile exeFile)
         {
             var teamsToBeWritten = PitCrewColorReader.For(exeFile).ReadPitCrewColors();
-            for (var i = 0; i < 18; i++)
+            for (var i = 0; i < ArgEditorConstants.TeamCountSupported; i++)
             {
                 var dataPitCrew = teamsToBeWritten[i];
                 PitCrewViewModel viewModelPitCrew = viewModel.Teams[i].PitCrew;
@@ -166,7 +166,7 @@ namespace ArgEditor.Features.ImportExport
         private static void WriteTeamHorsepower(MainViewModel viewModel, GpExeFile exeFile)
         {
             var teamHpWriter = TeamHorsepowerWriter.For(exeFile);
-            for (var i = 0; i < 18; i++)
+            for (var i = 0; i < ArgEditorConstants.TeamCountSupported; i++)
             {
                 var viewModelTeamHorsepower = viewModel.Teams[i].Horsepower;
                 teamHpWriter.WriteTeamHorsepower(i, viewModelTeamHorsepower);
@@ -175,10 +175,10 @@ namespace ArgEditor.Features.ImportExport
 
         private static void WriteDriverNumbers(MainViewModel viewModel, GpExeFile exeFile)
         {
-            var driverNumbers = new byte[40];
+            var driverNumbers = new byte[ArgEditorConstants.DriverNumberMax];
             var driverNumberList = new DriverNumberList();
 
-            for (var i = 0; i < 36; i++)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 DriverViewModel viewModelDriver = viewModel.Drivers[i];
                 byte driverNumber = viewModel.Drivers[i].Number;
@@ -206,7 +206,7 @@ namespace ArgEditor.Features.ImportExport
             var raceDriverPerformance = new DriverPerformanceList();
             var qualifyingDriverPerformance = new DriverPerformanceList();
 
-            for (var i = 0; i < 36; i++)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 DriverViewModel driver = GetDriverWithNumber(viewModel.Drivers, Convert.ToByte(i + 1));
                 raceDriverPerformance.SetByDriverNumber(Convert.ToByte(i + 1), driver.RaceGripLevel);
@@ -228,7 +228,7 @@ namespace ArgEditor.Features.ImportExport
         private void WriteHelmetColors(MainViewModel viewModel, GpExeFile exeFile)
         {
             var teamsToBeWritten = HelmetColorReader.For(exeFile).ReadHelmetColors();
-            for (byte i = 1; i <= 40; i++)
+            for (byte i = 1; i <= ArgEditorConstants.DriverNumberMax; i++)
             {
                 var dataHelmet = teamsToBeWritten.GetByDriverNumber(i);
                 HelmetViewModel viewModelDriverHelmet = GetDriverWithNumber(viewModel.Drivers, i).Helmet;

@@ -12,7 +12,7 @@ namespace ArgEditor.Interactors.CarSets
             var json = File.ReadAllText(path);
             var carSetFile = JsonConvert.DeserializeObject<Features.Persistence.Common.CarSets.CarSetFile>(json);
 
-            for (var i = 0; i < 36; i++)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 var carSetDriver = carSetFile.Drivers[i];
                 var driverViewModel = viewModel.Drivers[i];
@@ -22,7 +22,7 @@ namespace ArgEditor.Interactors.CarSets
                 Mapper.MapMenuImageToMenuImageViewModel(carSetDriver.MenuImage, driverViewModel.MenuImage);
             }
 
-            for (var i = 0; i < 18; i++)
+            for (var i = 0; i < ArgEditorConstants.TeamCountSupported; i++)
             {
                 var carSetTeam = carSetFile.Teams[i];
                 var teamViewModel = viewModel.Teams[i];

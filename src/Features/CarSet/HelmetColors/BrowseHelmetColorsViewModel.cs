@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows;
 using ArgData;
 using ArgData.Entities;
+using ArgEditor.Features.Main;
 using ArgEditor.Features.Persistence;
 using ArgEditor.Features.Persistence.Common.CarSets;
 using ArgEditor.Features.Persistence.Common.LegacyCarSets;
@@ -107,7 +108,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
             var fileContent = File.ReadAllText(path);
             var carSet = JsonConvert.DeserializeObject<CarSetFile>(fileContent);
 
-            for (var i = 0; i < 36; ++i)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; ++i)
             {
                 var carSetHelmet = carSet.Drivers[i].HelmetColors;
 
@@ -141,7 +142,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
 
             var legacyCarSet = LegacyCarSetLoader.Load(path);
 
-            for (var i = 0; i < 36; ++i)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; ++i)
             {
                 var driver = legacyCarSet.Drivers[i];
 

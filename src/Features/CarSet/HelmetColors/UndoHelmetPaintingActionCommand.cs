@@ -42,7 +42,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
 
             // Checks exactly 36 drivers, so Drivers must hold at least 36. If none match, the
             // result stays -1. If several match, the last one wins.
-            for (var i = 0; i < 36; i++)
+            for (var i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 if (viewModel.Drivers[i].Helmet == viewModel.SelectedHelmet) index = i;
             }

@@ -104,10 +104,8 @@ namespace ArgEditor.Features.CarSet.MenuImages
         /// </summary>
         private int GetIndex(MainViewModel viewModel)
         {
-            var count = 36;
-
             var index = -1;
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 if (viewModel.Drivers[i].MenuImage == viewModel.SelectedMenuImage)
                 {
@@ -237,10 +235,8 @@ namespace ArgEditor.Features.CarSet.MenuImages
 
         private int GetIndex(MainViewModel viewModel)
         {
-            const int count = 36;
-
             var index = -1;
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
             {
                 if (viewModel.Drivers[i].MenuImage == viewModel.SelectedMenuImage)
                 {

@@ -58,7 +58,7 @@ namespace ArgEditor.Features.CarSet.MenuImages
             // MenuImageViewModel.DefaultColor, without searching the palette.
             if (color.A < 255)
             {
-                return 0xDC;
+                return MenuImageViewModel.DefaultColor;
             }
 
             var rgbA = new Rgb {R = color.R, G = color.G, B = color.B};

@@ -21,11 +21,11 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             #region Teams
 
             var teamsIndex = FindLineMatching(lines, "[Teams]");
-            for (var i = teamsIndex; i <= teamsIndex + 18; i++)
+            for (var i = teamsIndex; i <= teamsIndex + ArgEditorConstants.TeamCountSupported; i++)
             {
                 var line = lines[i];
                 var teamIndex = Convert.ToInt32(line.Split('=')[0]);
-                if (teamIndex > 18)
+                if (teamIndex > ArgEditorConstants.TeamCountSupported)
                 {
                     continue;
                 }
@@ -47,11 +47,11 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             #region CarColors
 
             var carColorsIndex = FindLineMatching(lines, "[CarColours]");
-            for (var i = carColorsIndex; i <= carColorsIndex + 18; i++)
+            for (var i = carColorsIndex; i <= carColorsIndex + ArgEditorConstants.TeamCountSupported; i++)
             {
                 var line = lines[i];
                 var teamIndex = Convert.ToInt32(line.Split('=')[0]);
-                if (teamIndex > 18)
+                if (teamIndex > ArgEditorConstants.TeamCountSupported)
                 {
                     continue;
                 }
@@ -66,11 +66,11 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             #region PitCrewColors
 
             var pitColorsIndex = FindLineMatching(lines, "[PitColours]");
-            for (var i = pitColorsIndex; i <= pitColorsIndex + 18; i++)
+            for (var i = pitColorsIndex; i <= pitColorsIndex + ArgEditorConstants.TeamCountSupported; i++)
             {
                 var line = lines[i];
                 var teamIndex = Convert.ToInt32(line.Split('=')[0]);
-                if (teamIndex > 18)
+                if (teamIndex > ArgEditorConstants.TeamCountSupported)
                 {
                     continue;
                 }
@@ -85,11 +85,11 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             #region Drivers
 
             var driversIndex = FindLineMatching(lines, "[Drivers]");
-            for (var i = driversIndex; i < driversIndex + 40; i++)
+            for (var i = driversIndex; i < driversIndex + ArgEditorConstants.DriverNumberMax; i++)
             {
                 var line = lines[i];
                 var driver = new LegacyDriver() { Number = Convert.ToInt32(line.Split('=')[0]) };
-                if (driver.Number > 40)
+                if (driver.Number > ArgEditorConstants.DriverNumberMax)
                 {
                     continue;
                 }
@@ -108,11 +108,11 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
             #region HelmetColors
 
             var helmetColorsIndex = FindLineMatching(lines, "[HelmetColours]");
-            for (var i = helmetColorsIndex; i < helmetColorsIndex + 40; i++)
+            for (var i = helmetColorsIndex; i < helmetColorsIndex + ArgEditorConstants.DriverNumberMax; i++)
             {
                 var line = lines[i];
                 var driverNumber = Convert.ToInt32(line.Split('=')[0]);
-                if (driverNumber > 40)
+                if (driverNumber > ArgEditorConstants.DriverNumberMax)
                 {
                     continue;
                 }
@@ -174,7 +174,7 @@ namespace ArgEditor.Features.Persistence.LoadCarSet
 
             ClearAll(mainViewModel);
 
-            for (var i = 0; i < 18; i++)
+            for (var i = 0; i < ArgEditorConstants.TeamCountSupported; i++)
             {
                 var team = mainViewModel.Teams[i];
                 var legacyTeam = legacyCarSet.Teams[i];

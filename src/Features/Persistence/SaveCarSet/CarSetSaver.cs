@@ -14,7 +14,7 @@ namespace ArgEditor.Features.Persistence.SaveCarSet
         {
             var carSet = new CarSetFile();
 
-            foreach (var teamViewModel in viewModel.Teams.Take(18))
+            foreach (var teamViewModel in viewModel.Teams.Take(ArgEditorConstants.TeamCountSupported))
             {
                 var carSetTeam = Mapper.MapCarSetTeam(teamViewModel);
                 carSetTeam.CarColors = Mapper.MapCarSetCarColors(teamViewModel.Car);
@@ -23,7 +23,7 @@ namespace ArgEditor.Features.Persistence.SaveCarSet
                 carSet.Teams.Add(carSetTeam);
             }
 
-            foreach (var driverViewModel in viewModel.Drivers.Take(36))
+            foreach (var driverViewModel in viewModel.Drivers.Take(ArgEditorConstants.DriverCountSupported))
             {
                 var carSetDriver = Mapper.MapCarSetDriver(driverViewModel);
                 carSetDriver.HelmetColors = Mapper.MapCarSetHelmetColors(driverViewModel.Helmet);
