@@ -65,7 +65,7 @@ namespace ArgEditor.UserControls
         /// </summary>
         private void SelectHelmet_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            var helmetViewModel = (((HelmetUserControl) sender).DataContext) as HelmetViewModel;
+            var helmetViewModel = ((HelmetUserControl) sender).DataContext as HelmetViewModel;
             DataContextViewModel.SelectedHelmet = helmetViewModel;
         }
 

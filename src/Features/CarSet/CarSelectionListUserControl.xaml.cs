@@ -110,7 +110,7 @@ namespace ArgEditor.Features.CarSet
         private ColorChangeList CreateColorChangeListForCarPasteOperation(CarEditingViewModel car,
             CarEditingViewModel sourceCar)
         {
-            var colorChangeList = new ColorChangeList
+            return new ColorChangeList
             {
                 new ColorChange
                 {
@@ -207,7 +207,6 @@ namespace ArgEditor.Features.CarSet
                     NewValue = sourceCar.SidepodColorIndex, OldValue = car.SidepodColorIndex
                 }
             };
-            return colorChangeList;
         }
 
         /// <summary>
@@ -234,9 +233,7 @@ namespace ArgEditor.Features.CarSet
         {
             if (menuItem.CommandParameter is ContextMenu contextMenu)
             {
-                var selectedTeam =
-                    (contextMenu.PlacementTarget as CarSelectionItemUserControl).DataContext as TeamViewModel;
-                return selectedTeam;
+                return (contextMenu.PlacementTarget as CarSelectionItemUserControl).DataContext as TeamViewModel;
             }
 
             return null;

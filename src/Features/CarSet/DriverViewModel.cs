@@ -293,8 +293,7 @@ namespace ArgEditor.Features.CarSet
                 string team = !string.IsNullOrEmpty(Team.Name)
                     ? Team.Name
                     : "(no team name)";
-                string result = number + " " + name + " (" + team + ")";
-                return result;
+                return number + " " + name + " (" + team + ")";
             }
         }
     }

@@ -175,7 +175,6 @@ namespace ArgEditor.Features.ImportExport
 
         private static void WriteDriverNumbers(MainViewModel viewModel, GpExeFile exeFile)
         {
-            var driverNumbers = new byte[ArgEditorConstants.DriverNumberMax];
             var driverNumberList = new DriverNumberList();
 
             for (var i = 0; i < ArgEditorConstants.DriverCountSupported; i++)
@@ -193,7 +192,6 @@ namespace ArgEditor.Features.ImportExport
                     driverNumber = 0;
                 }
 
-                driverNumbers[i] = driverNumber;
                 driverNumberList[Convert.ToByte(i)] = driverNumber;
             }
             

@@ -17,7 +17,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
             Name = driver.Name;
             Number = driver.Number;
             // Any metric other than Race uses the qualifying grip.
-            GripLevel = ((int)metric) == (int)PerformanceMetric.Race ? driver.RaceGripLevel : driver.QualifyingGripLevel;
+            GripLevel = metric == PerformanceMetric.Race ? driver.RaceGripLevel : driver.QualifyingGripLevel;
             Horsepower = horsepower;
         }
 
@@ -37,9 +37,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
         {
             var horsepowerRating = 1 + (((double)baseHorsepower - Horsepower) *  0.0262 / 100.0);
             var gripLevelRating = 1 + ((GripLevel - baseGripLevel) * 0.08895/ 100.0);
-            var overallRating = horsepowerRating * gripLevelRating;
-
-            return overallRating;
+            return horsepowerRating * gripLevelRating;
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
 
         private void Driver1SkillQ_GotFocus(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as TeamViewModel);
+            var vm = DataContext as TeamViewModel;
             ResetDriver();
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingIgnoreMetric = false;
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingDriverType = Features.Main.PerformanceMetric.Qualifying;
@@ -91,7 +91,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
 
         private void Driver1SkillR_GotFocus(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as TeamViewModel);
+            var vm = DataContext as TeamViewModel;
             ResetDriver();
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingIgnoreMetric = false;
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingDriverType = Features.Main.PerformanceMetric.Race;
@@ -101,7 +101,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
 
         private void Driver2SkillQ_GotFocus(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as TeamViewModel);
+            var vm = DataContext as TeamViewModel;
             ResetDriver();
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingIgnoreMetric = false;
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingDriverType = Features.Main.PerformanceMetric.Qualifying;
@@ -111,7 +111,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
 
         private void Driver2SkillR_GotFocus(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as TeamViewModel);
+            var vm = DataContext as TeamViewModel;
             ResetDriver();
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingIgnoreMetric = false;
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingDriverType = Features.Main.PerformanceMetric.Race;
@@ -132,7 +132,7 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
 
         private void Team_GotFocus(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as TeamViewModel);
+            var vm = DataContext as TeamViewModel;
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingIgnoreMetric = true;
             ResetDriver();
             Main.MainViewModelPasserArounder.MainViewModel.IsEditingDriverIndex1 = vm.Drivers[0].Number;

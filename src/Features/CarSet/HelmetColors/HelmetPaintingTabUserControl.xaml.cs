@@ -69,7 +69,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
             // The first copy creates a clipboard helmet with no driver, and later copies overwrite
             // its colours. The clipboard therefore holds copied values, not a reference to the
             // source helmet.
-            if (App.ClipboardHelmet == null) App.ClipboardHelmet = new HelmetViewModel((DriverViewModel)null);
+            if (App.ClipboardHelmet == null) App.ClipboardHelmet = new HelmetViewModel(null);
             Mapper.MapHelmetViewModel(helmet, App.ClipboardHelmet);
         }
 
@@ -82,7 +82,7 @@ namespace ArgEditor.Features.CarSet.HelmetColors
             // The list is built before mapping so that it holds the helmet's colours from before
             // the paste.
             var colorChangeList = HelmetColorChangeCreator.CreateColorChangeListForHelmetPasteOperation(helmet, App.ClipboardHelmet);
-            var index = ((DataContext as MainViewModel).Drivers).Select(t => t.Helmet).ToList().IndexOf(helmet);
+            var index = (DataContext as MainViewModel).Drivers.Select(t => t.Helmet).ToList().IndexOf(helmet);
             App.HelmetColorUndoStacks[index].Push(colorChangeList);
             App.HelmetColorRedoStacks[index].Clear();
             Mapper.MapHelmetViewModel(App.ClipboardHelmet, helmet);

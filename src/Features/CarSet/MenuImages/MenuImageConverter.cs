@@ -52,7 +52,7 @@ namespace ArgEditor.Features.CarSet.MenuImages
             return pixelData;
         }
 
-        private static byte GetClosestColorIndex(Color color, ArgData.Palette menuPalette, ColorMine.ColorSpaces.Comparisons.IColorSpaceComparison comparison)
+        private static byte GetClosestColorIndex(Color color, ArgData.Palette menuPalette, IColorSpaceComparison comparison)
         {
             // Any pixel that is not fully opaque maps to 0xDC, the same value as
             // MenuImageViewModel.DefaultColor, without searching the palette.

@@ -16,10 +16,8 @@ namespace ArgEditor.Features.Persistence.SaveCarSet
         public override void Execute(object parameter)
         {
             //GUARD
-            if (!(parameter is MainViewModel))
+            if (!(parameter is MainViewModel data))
                 return;
-
-            var data = (MainViewModel)parameter;
 
             string selectedFile = _fileDialog.SelectCarSetFileToSave();
 
