@@ -56,14 +56,15 @@ namespace ArgEditor.Interactors
 			var selfImprovement = 1;
 			var gripLevel = GripLevel;
 			var bhp = Horsepower;
-			// With selfImprovement fixed at 1, v is 4 × grip + 2475; for grip 100, v is 2875.
-			var v = -25 * selfImprovement + 4 * gripLevel + 2500;
+			// With selfImprovement fixed at 1, handicap is 4 × grip + 2475; for grip 100, handicap
+			// is 2875.
+			var handicap = -25 * selfImprovement + 4 * gripLevel + 2500;
 
 			var trackFactor = GetTrackFactor(trackType);
 			var bhpFactor1 = GetBhpFactor1(trackType) * bhp;
 			var bhpFactor2 = GetBhpFactor2(trackType) * bhp * bhp;
-			var handicapFactor1 = GetHandicapFactor1(trackType) * v;
-			var handicapFactor2 = GetHandicapFactor2(trackType) * v * v;
+			var handicapFactor1 = GetHandicapFactor1(trackType) * handicap;
+			var handicapFactor2 = GetHandicapFactor2(trackType) * handicap * handicap;
 
 			// Each term takes its coefficient from one of the getters below, all switched on the
 			// same track type.

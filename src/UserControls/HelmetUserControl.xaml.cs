@@ -45,11 +45,11 @@ namespace ArgEditor.UserControls
             // The Fill binding path, for example Stripe3ColorIndex, is reused as the property
             // name. A clickable polygon must therefore have Fill bound with a simple property
             // path.
-            var border = polygon.GetBindingExpression(Shape.FillProperty).ParentBinding.Path.Path;
-            var dataSeriesProperty = 
-                new ColorPropertyWrapper((DataContext as HelmetViewModel).GetType().GetProperty(border));
+            var path = polygon.GetBindingExpression(Shape.FillProperty).ParentBinding.Path.Path;
+            var wrapper = 
+                new ColorPropertyWrapper((DataContext as HelmetViewModel).GetType().GetProperty(path));
 
-            var args = new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, dataSeriesProperty);
+            var args = new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, wrapper);
             RaiseEvent(args);
         }
 

@@ -49,11 +49,11 @@ namespace ArgEditor.UserControls
             }
             // Each clickable polygon must have Fill bound through a path that names a
             // PitCrewViewModel property.
-            var border = polygon.GetBindingExpression(Shape.FillProperty).ParentBinding.Path.Path;
-            var dataSeriesProperty =
-                new ColorPropertyWrapper((DataContext as PitCrewViewModel).GetType().GetProperty(border));
+            var path = polygon.GetBindingExpression(Shape.FillProperty).ParentBinding.Path.Path;
+            var wrapper =
+                new ColorPropertyWrapper((DataContext as PitCrewViewModel).GetType().GetProperty(path));
 
-            var args = new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, dataSeriesProperty);
+            var args = new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, wrapper);
             RaiseEvent(args);
         }
 

@@ -90,12 +90,12 @@ namespace ArgEditor.Features.CarSet
             // The undo entry must be built before mapping, while the target still holds its old
             // indices. If it were built afterwards, every OldValue would equal its NewValue and
             // undo would change nothing.
-            var oldCar = CreateColorChangeListForCarPasteOperation(car, App.ClipboardCar);
+            var colorChangeList = CreateColorChangeListForCarPasteOperation(car, App.ClipboardCar);
             // The team index is the target car's position among the teams' Car references, the
             // same index the undo command derives from SelectedTeam. The entry therefore lands on
             // the pasted team's stack even when that team is not the selected one.
             var currentTeam = (DataContext as Main.MainViewModel).Teams.Select(t => t.Car).ToList().IndexOf(car);
-            App.CarColorUndoStacks[currentTeam].Push(oldCar);
+            App.CarColorUndoStacks[currentTeam].Push(colorChangeList);
             App.CarColorRedoStacks[currentTeam].Clear();
             Mapper.MapCarEditingViewModel(App.ClipboardCar, car);
         }

@@ -52,10 +52,10 @@ namespace ArgEditor.Features.CarSet
             // Fill straight to a colour property by its plain name. For example, a polygon bound
             // to NoseTopColorIndex yields that property, looked up on the DataContext's runtime
             // type.
-            var prop = poly.GetBindingExpression(Polygon.FillProperty).ParentBinding.Path.Path;
-            var myProperty = new ColorPropertyWrapper((DataContext as CarEditingViewModel).GetType().GetProperty(prop));
+            var propertyName = poly.GetBindingExpression(Polygon.FillProperty).ParentBinding.Path.Path;
+            var property = new ColorPropertyWrapper((DataContext as CarEditingViewModel).GetType().GetProperty(propertyName));
 
-            RaiseEvent(new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, myProperty));
+            RaiseEvent(new ClickedPolygonEventArgs(ClickedPolygonUpdatedEvent, property));
         }
 
         public event RoutedEventHandler ClickedPolygon

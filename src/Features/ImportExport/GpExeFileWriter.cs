@@ -225,10 +225,10 @@ namespace ArgEditor.Features.ImportExport
 
         private void WriteHelmetColors(MainViewModel viewModel, GpExeFile exeFile)
         {
-            var teamsToBeWritten = HelmetColorReader.For(exeFile).ReadHelmetColors();
+            var helmetsToBeWritten = HelmetColorReader.For(exeFile).ReadHelmetColors();
             for (byte i = 1; i <= ArgEditorConstants.DriverNumberMax; i++)
             {
-                var dataHelmet = teamsToBeWritten.GetByDriverNumber(i);
+                var dataHelmet = helmetsToBeWritten.GetByDriverNumber(i);
                 HelmetViewModel viewModelDriverHelmet = GetDriverWithNumber(viewModel.Drivers, i).Helmet;
 
                 dataHelmet.Visor = viewModelDriverHelmet.VisorColorIndex;
@@ -249,7 +249,7 @@ namespace ArgEditor.Features.ImportExport
                 
             }
             
-            HelmetColorWriter.For(exeFile).WriteHelmetColors(teamsToBeWritten);
+            HelmetColorWriter.For(exeFile).WriteHelmetColors(helmetsToBeWritten);
         }
 
         private static void WritePlayerHorsepower(MainViewModel viewModel, GpExeFile exeFile)

@@ -8,10 +8,10 @@ namespace ArgEditor.Features.UndoRedo
         public static void ProcessColorChangeStacks(
             object viewModel, Stack<ColorChangeList> popStack, Stack<ColorChangeList> pushStack)
         {
-            var undoStack = popStack.Pop();
-            var reverseStack = new ColorChangeList();
+            var colorChanges = popStack.Pop();
+            var reverseColorChanges = new ColorChangeList();
 
-            foreach (var colorChange in undoStack)
+            foreach (var colorChange in colorChanges)
             {
                 colorChange.Property.SetValue(viewModel, colorChange.OldValue);
                 var reverseColorChange = new ColorChange
@@ -21,9 +21,9 @@ namespace ArgEditor.Features.UndoRedo
                                                  Property = colorChange.Property,
                                                  PaintedElement = colorChange.PaintedElement
                                              };
-                reverseStack.Add(reverseColorChange);
+                reverseColorChanges.Add(reverseColorChange);
             }
-            pushStack.Push(reverseStack);
+            pushStack.Push(reverseColorChanges);
         }
     }
 

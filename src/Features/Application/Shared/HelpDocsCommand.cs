@@ -10,17 +10,17 @@ namespace ArgEditor.Features.Application.Shared
         {
         }
 
-        public HelpDocsCommand(string known)
+        public HelpDocsCommand(string relativeChildUrl)
         {
-            this._known = known;
+            this._relativeChildUrl = relativeChildUrl;
         }
 
-        private readonly string _known;
+        private readonly string _relativeChildUrl;
         public override void Execute(object parameter)
         {
-            if (!string.IsNullOrEmpty(this._known))
+            if (!string.IsNullOrEmpty(this._relativeChildUrl))
             {
-                this.OpenWebSitePage(this._known);
+                this.OpenWebSitePage(this._relativeChildUrl);
                 return;
             }
 

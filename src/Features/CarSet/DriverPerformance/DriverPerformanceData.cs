@@ -46,8 +46,8 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
         /// </summary>
         public double GetRelativePerformanceVsLapTime(double referenceLapTime, TrackTypeValue trackType)
         {
-            var rp = CalculateLapTime(trackType) - referenceLapTime;
-            return 1 + rp / referenceLapTime;
+            var lapTimeDifference = CalculateLapTime(trackType) - referenceLapTime;
+            return 1 + lapTimeDifference / referenceLapTime;
         }
 
         public double CalculateLapTime(TrackTypeValue trackType)
@@ -56,12 +56,12 @@ namespace ArgEditor.Features.CarSet.DriverPerformance
             // gives 2555.
             var constantstartGrid = 1;
 
-            var driverIndex = GripLevel;
-            var horsepowerRating = Horsepower;
+            var gripLevel = GripLevel;
+            var horsepower = Horsepower;
 
-            var handicap = (constantstartGrid * -25) + ((double)driverIndex * 4.0) + 2500;
-            var bhpFactor = GetBhpFactor1(trackType) * horsepowerRating;
-            var bhpFactor2 = GetBhpFactor2(trackType) * horsepowerRating * horsepowerRating;
+            var handicap = (constantstartGrid * -25) + ((double)gripLevel * 4.0) + 2500;
+            var bhpFactor = GetBhpFactor1(trackType) * horsepower;
+            var bhpFactor2 = GetBhpFactor2(trackType) * horsepower * horsepower;
             var handicapFactor = GetHandicapFactor1(trackType) * handicap;
             var handicapFactor2 = GetHandicapFactor2(trackType) * handicap * handicap;
 

@@ -174,14 +174,14 @@ namespace ArgEditor.Features.CarSet.HelmetColors
             set { SetProperty(ref _helmets, value, () => Helmets); }
         }
 
-        private HelmetViewModel _selectedCar;
+        private HelmetViewModel _selectedHelmet;
 
         public HelmetViewModel SelectedHelmet
         {
-            get { return _selectedCar; }
+            get { return _selectedHelmet; }
             set
             {
-                SetProperty(ref _selectedCar, value, () => SelectedHelmet);
+                SetProperty(ref _selectedHelmet, value, () => SelectedHelmet);
 
                 foreach (var helmet in Helmets)
                 {
